@@ -87,7 +87,7 @@ namespace FileReNames
             DirectoryInfo di = new DirectoryInfo(StrPath);
             foreach (FileInfo fi in di.GetFiles())
             {
-                FilePath = StrPath + fi.ToString();
+                FilePath = StrPath + fi.Name;
                 string lowerPath = FilePath.ToLower();
                 newFilePath = "";
                 if (modify == strNew) //如果是替换文件名
@@ -115,7 +115,7 @@ namespace FileReNames
                 catch (Exception)
                 {
                     failNum++;
-                    failName += fi.ToString();
+                    failName += fi.Name;
                 }
             }
 
@@ -123,7 +123,7 @@ namespace FileReNames
             {
                 foreach (DirectoryInfo d in di.GetDirectories())
                 {
-                    StartReName(StrPath + d.ToString() + "\\", modify);
+                    StartReName(StrPath + d.Name + Path.DirectorySeparatorChar, modify);
                 }
             }
         }
