@@ -28,7 +28,6 @@ namespace FileReNames
         private System.Windows.Forms.RadioButton radioButton1;
         private System.Windows.Forms.RadioButton radioButton2;
         static string CurPath = System.AppDomain.CurrentDomain.BaseDirectory;
-        DirectoryInfo CurDir = new DirectoryInfo(CurPath);
 
         public ReName()
         {
